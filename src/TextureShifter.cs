@@ -1,0 +1,37 @@
+using UnityEngine;
+using SBS.Math;
+
+/// <summary>
+/// Sets the material's texture offset from a fixed speed along shift, on each axis that has a
+/// positive texture scale.
+/// </summary>
+public class TextureShifter : MonoBehaviour {
+	public int materialIndex = 0;
+	public bool smooth = true;
+	public float dt = 1;
+	public Vector2 shift = new Vector2(1,0);
+
+	protected Material materialToShift;
+	void Start () {
+		materialToShift = gameObject.GetComponent<Renderer>().materials[materialIndex];
+	}
+ void Update () {
+  float speed = 100;
+  	Vector2 spd = Vector2.zero;
+		Vector2 offset = materialToShift.mainTextureScale;
+		if(smooth)
+  		spd = (shift * (speed / dt) );
+		else
+		{
+			// When smooth is off the step is floored to whole units, so Frac of it is 0 for
+			// integer shift values.
+			int s = Mathf.FloorToInt((speed / dt));
+	  		spd = shift * s;
+		}
+		materialToShift.mainTextureOffset = new Vector2(
+			offset.x>0 ? SBSMath.Frac(spd.x) : 0 ,
+			offset.y>0 ? SBSMath.Frac(spd.y) : 0);
+  			
+  }
+    			
+}

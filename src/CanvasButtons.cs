@@ -438,11 +438,11 @@ public class CanvasButtons : MonoBehaviour {
 		// The balance and level are checked before anything is deducted, so a failed check changes
 		// nothing.
 		if(PlayerPrefs.GetInt("TotalCoins")>=50000 && PlayerPrefs.GetInt("ExperirnceLevel")>=7){
-			pannel.GetComponent<CanvasScript>().updateCanvas();
 			// Unlock prices with their experience requirements are: map 2 at 50000 coins and level
 			// 7, map 3 at 100000 and level 15, map 4 at 150000 and level 23.
 			PlayerPrefs.SetInt("TotalCoins",PlayerPrefs.GetInt("TotalCoins")-50000);
 			PlayerPrefs.SetInt("UnlockScene2",1);
+			pannel.GetComponent<CanvasScript>().updateCanvas();
 
 		}
 
@@ -450,18 +450,18 @@ public class CanvasButtons : MonoBehaviour {
 	
 	public void Unlock3(){
 		if(PlayerPrefs.GetInt("TotalCoins")>=100000 && PlayerPrefs.GetInt("ExperirnceLevel")>=15){
-			pannel.GetComponent<CanvasScript>().updateCanvas();
 			PlayerPrefs.SetInt("TotalCoins",PlayerPrefs.GetInt("TotalCoins")-100000);
 			PlayerPrefs.SetInt("UnlockScene3",1);
+			pannel.GetComponent<CanvasScript>().updateCanvas();
 
 		}
 	}
 	
 	public void Unlock4(){
 		if(PlayerPrefs.GetInt("TotalCoins")>=150000 && PlayerPrefs.GetInt("ExperirnceLevel")>=23){
-			pannel.GetComponent<CanvasScript>().updateCanvas();
 			PlayerPrefs.SetInt("TotalCoins",PlayerPrefs.GetInt("TotalCoins")-150000);
 			PlayerPrefs.SetInt("UnlockScene4",1);
+			pannel.GetComponent<CanvasScript>().updateCanvas();
 			
 		}
 	}

@@ -132,7 +132,7 @@ public class GUIManagerScript : MonoBehaviour
         {
             // The buttons use screen width for both sides, so they stay square on any aspect
             // ratio.
-            if (GUI.Button(new Rect((float)Screen.width * 0.85f, (float)Screen.width * 0.2f, (float)Screen.width * 0.12f, (float)Screen.width * 0.12f), string.Empty, this.pauseBtnTex) || Input.GetKey(KeyCode.Escape))
+            if (GUI.Button(new Rect((float)Screen.width * 0.85f, (float)Screen.width * 0.2f, (float)Screen.width * 0.12f, (float)Screen.width * 0.12f), string.Empty, this.pauseBtnTex))
             {
                 AudioListener.volume = 0f;
                 // A time scale of zero freezes physics and every scaled-time wait until Resume

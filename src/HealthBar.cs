@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class HealthBar : MonoBehaviour {
+	public static int Health;
+}

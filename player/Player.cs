@@ -73,7 +73,7 @@ public static class Player
         }
         MethodInfo method = receiver.GetType().GetMethod(methodName);
         ParameterInfo[] parameters = method.GetParameters();
-        method.Invoke(receiver, parameters.Length == 0 ? null : new[] { Convert.ChangeType(argument, parameters[0].ParameterType) });
+        Host.Call(receiver, method, parameters.Length == 0 ? null : new[] { Convert.ChangeType(argument, parameters[0].ParameterType) });
     }
 
     static void Show()

@@ -29,8 +29,6 @@ namespace UnityEngine
 
         public static T FindObjectOfType<T>() where T : class =>
             Host.Objects().Where(o => o.activeInHierarchy).Select(o => o.GetComponent<T>()).FirstOrDefault(t => t != null);
-
-        public override string ToString() => name;
     }
 
     public sealed class GameObject : Object
@@ -257,7 +255,14 @@ namespace UnityEngine
             Type type = target.GetType();
             if (!methods.TryGetValue((type, message), out MethodInfo method))
                 methods[(type, message)] = method = type.GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            if (method != null) method.Invoke(target, method.GetParameters().Length == 0 ? null : args);
+            if (method != null) Call(target, method, method.GetParameters().Length == 0 ? null : args);
+        }
+
+        /// <summary>Calls a script's method; an exception it throws is printed and play goes on, as in Unity.</summary>
+        public static void Call(object target, MethodInfo method, object[] args)
+        {
+            try { method.Invoke(target, args); }
+            catch (TargetInvocationException e) { Console.WriteLine($"{e.InnerException.GetType().Name}: {e.InnerException.Message} in {target.GetType().Name}.{method.Name}"); }
         }
 
         static List<MonoBehaviour> Running() =>

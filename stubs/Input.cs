@@ -77,5 +77,5 @@ namespace UnityEngine
         public Texture2D background;
     }
 
-    public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
+    public enum FontStyle { Normal }
 }

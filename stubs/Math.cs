@@ -10,7 +10,6 @@ namespace UnityEngine
         public Vector2(float x, float y) { this.x = x; this.y = y; }
         public static Vector2 zero => new Vector2(0, 0);
         public static Vector2 operator *(Vector2 v, float f) => new Vector2(v.x * f, v.y * f);
-        public override string ToString() => $"({x:F2}, {y:F2})";
     }
 
     public struct Vector3

@@ -27,7 +27,7 @@ public class AdsManagerFb
 
 public static class LocalNotification
 {
-    public enum NotificationExecuteMode { Inexact, Exact, ExactAndAllowWhileIdle }
+    public enum NotificationExecuteMode { ExactAndAllowWhileIdle }
 
     public static void SendNotification(int id, long delay, string title, string message, UnityEngine.Color32 bgColor,
         bool sound, bool vibrate, bool lights, string bigIcon, NotificationExecuteMode executeMode) =>

@@ -112,7 +112,7 @@ namespace UnityEngine
         public T[] GetComponents<T>() => gameObject.GetComponents<T>();
         internal Component Clone() => (Component)MemberwiseClone();
 
-        internal virtual void Wake()
+        internal void Wake()
         {
             if (awoken) return;
             awoken = true;

@@ -159,12 +159,11 @@ namespace UnityEngine
         internal IEnumerator routine;
         internal float resumeAt;
 
-        // Runs to the next yield; false when the routine has ended.
-        internal bool Step()
+        // Runs to the next yield; an ended routine leaves the list.
+        internal void Step()
         {
-            if (!routine.MoveNext()) { Host.coroutines.Remove(this); return false; }
-            resumeAt = routine.Current is WaitForSeconds w ? Time.time + w.seconds : Time.time;
-            return true;
+            if (!routine.MoveNext()) Host.coroutines.Remove(this);
+            else resumeAt = routine.Current is WaitForSeconds w ? Time.time + w.seconds : Time.time;
         }
     }
 

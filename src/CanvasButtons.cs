@@ -358,7 +358,7 @@ public class CanvasButtons : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The scroll page index picks the car. Page 0 always goes through. Pages 1 to 3 go through
+	/// The scroll page index picks the car. Page 0 always goes through. Pages 1 to 4 go through
 	/// only once "CarN" is 1. Any other page matches no case and the click only plays the sound.
 	/// </summary>
 	public void PlayCar(){
@@ -418,6 +418,21 @@ public class CanvasButtons : MonoBehaviour {
 			if(PlayerPrefs.GetInt("Car3")==1){
 				
 				PlayerPrefs.SetInt("EnableCar",3);
+				
+				scrollViewMaps.gameObject.SetActive(true);
+				scrollViewCars.gameObject.SetActive(false);
+				pannelButton.gameObject.SetActive(false);
+				ShowRoom.gameObject.SetActive (false);
+				ShowRoomCamera.gameObject.SetActive (false);
+				
+				simpleBg.enabled=true;
+			}
+			break;
+
+		case 4:
+			if(PlayerPrefs.GetInt("Car4")==1){
+				
+				PlayerPrefs.SetInt("EnableCar",4);
 				
 				scrollViewMaps.gameObject.SetActive(true);
 				scrollViewCars.gameObject.SetActive(false);
@@ -549,7 +564,7 @@ public class CanvasButtons : MonoBehaviour {
 		
 		layer=mainMenuLayer.mainLayer;
 		MenuBg.enabled=true;
-		scrollViewMaps.gameObject.SetActive(true);
+		scrollViewMaps.gameObject.SetActive(false);
 		
 		BusShowRoom.gameObject.SetActive (false);
 		ClickSound.Play ();

@@ -48,7 +48,7 @@ public class MenuTests
         Run("press Canvas mapback");
         Assert.Equal((false, true), (Active("scrollViewMaps"), Active("BusShowRoom")));
         Run("press Canvas ShowBack");
-        Assert.Equal((true, false, true), (Active("scrollViewMaps"), Active("BusShowRoom"), Get<Image>("MenuBg").enabled));
+        Assert.Equal((false, false, true), (Active("scrollViewMaps"), Active("BusShowRoom"), Get<Image>("MenuBg").enabled));
     }
 
     [Fact]
@@ -101,6 +101,10 @@ public class MenuTests
         Assert.False(Active("BuyCar2"));
         Run("press Canvas PlayCar");
         Assert.Equal((2, true, false, false), (Pref("EnableCar"), Active("scrollViewMaps"), Active("scrollViewCars"), Active("pannelButton")));
+
+        PlayerPrefs.SetInt("Car4", 1);
+        Run("press scrollViewCars SetActive true", "page 4", "press Canvas PlayCar");
+        Assert.Equal((4, false), (Pref("EnableCar"), Active("scrollViewCars")));
 
         Run("press scrollViewCars SetActive true", "press Canvas backcar");
         Assert.Equal((false, false), (Active("scrollViewCars"), Active("ShowRoom")));

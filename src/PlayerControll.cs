@@ -126,8 +126,8 @@ public class PlayerControll : MonoBehaviour {
 		}
 		case 2:
 		{
-			// Four-lane stepping: 5.5 goes to 2, -2 to -5.5, and anything else to -2.
-			targetx = targetx == 5.5f?2:targetx==-2?-5.5f:-2;
+			// Four-lane stepping: 5.5 goes to 2, -2 and -5.5 to -5.5, and anything else to -2.
+			targetx = targetx == 5.5f?2:targetx<=-2?-5.5f:-2;
 			break;
 		}
 		}
@@ -154,7 +154,7 @@ public class PlayerControll : MonoBehaviour {
 				targetx = -2;
 			}
 			else{
-				targetx = targetx == 2 ?5.5f : 2;	
+				targetx = targetx >= 2 ?5.5f : 2;	
 			}
 			break;
 		}

@@ -47,7 +47,7 @@ public class LevelTests
         Open(1, ("NoOfLanes", 2));
         Transform bus = Find("Bus").transform;
         Run("frames 80");
-        foreach ((string input, float lane) in new[] { ("click 1000 400", 2f), ("click 1000 400", 5.5f), ("click 200 400", 2f) })
+        foreach ((string input, float lane) in new[] { ("click 1000 400", 2f), ("click 1000 400", 5.5f), ("click 1000 400", 5.5f), ("click 200 400", 2f) })
         {
             Run(input, "frames 60");
             Assert.Equal(lane, bus.position.x, 0.2);
@@ -55,8 +55,11 @@ public class LevelTests
         gamemanager.isswipe = true;
         Run("click 200 400", "frames 60");
         Assert.Equal(2f, bus.position.x, 0.2);
-        Run("swipe left", "frames 60");
-        Assert.Equal(-2f, bus.position.x, 0.2);
+        foreach (float lane in new[] { -2f, -5.5f, -5.5f })
+        {
+            Run("swipe left", "frames 60");
+            Assert.Equal(lane, bus.position.x, 0.2);
+        }
         gamemanager.isswipe = false;
     }
 

@@ -95,6 +95,8 @@ public class GUIManagerScript : MonoBehaviour
             else
             {
                 Time.timeScale = 1f;
+                AS.enabled = true;
+                AudioListener.volume = 1f;
                 gamemanager.gamepaused = false;
                 AdsManagerFb.instance.HideRectangle();
                 AdsManager.Instance.hideBanner1();

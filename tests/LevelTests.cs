@@ -154,7 +154,7 @@ public class LevelTests
         Run("key Escape");
         Assert.Equal((0f, true), (Time.timeScale, gamemanager.gamepaused));
         Run("key Escape");
-        Assert.Equal((1f, false), (Time.timeScale, gamemanager.gamepaused));
+        Assert.Equal((1f, false, 1f, true), (Time.timeScale, gamemanager.gamepaused, AudioListener.volume, engine.isPlaying));
 
         Run("click 1160 330", "click 660 340");
         Assert.Equal((0, 1f), (Application.loadedLevel, Time.timeScale));

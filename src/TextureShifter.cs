@@ -2,7 +2,7 @@ using UnityEngine;
 using SBS.Math;
 
 /// <summary>
-/// Sets the material's texture offset from a fixed speed along shift, on each axis that has a
+/// Sets the material's texture offset from the time played along shift, on each axis that has a
 /// positive texture scale.
 /// </summary>
 public class TextureShifter : MonoBehaviour {
@@ -16,7 +16,7 @@ public class TextureShifter : MonoBehaviour {
 		materialToShift = gameObject.GetComponent<Renderer>().materials[materialIndex];
 	}
  void Update () {
-  float speed = 100;
+  float speed = Time.time;
   	Vector2 spd = Vector2.zero;
 		Vector2 offset = materialToShift.mainTextureScale;
 		if(smooth)

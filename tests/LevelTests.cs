@@ -38,7 +38,10 @@ public class LevelTests
         Until(() => bus.position.z > 1200);
         Assert.Equal(new[] { 715.5f, 954f, 1192.5f, 1431f, 1669.5f }, All("Track(Clone)").Select(t => t.transform.position.z).Where(z => z > 0).OrderBy(z => z));
         Assert.False(ahead.GetComponent<Trackscript>().isUsed);
-        Assert.Equal(1 / 3f, Resources.Load<Material>("Material/road texture").mainTextureOffset.y, 3);
+        Material road = Resources.Load<Material>("Material/road texture");
+        float offset = road.mainTextureOffset.y;
+        Run("frames 10");
+        Assert.Equal(SBS.Math.SBSMath.Frac(offset + 0.2f / 3), road.mainTextureOffset.y, 3);
     }
 
     [Fact]

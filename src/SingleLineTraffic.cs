@@ -49,9 +49,11 @@ public class SingleLineTraffic : MonoBehaviour {
 			// repeats until z moves past that window.
 			if(zpoistion%(duration - range) < 3 && cangenerate){
 				cangenerate = false;
-				// range grows with play time, 10 per 50 seconds at most; once duration minus range
-				// reaches 0 the modulo is by zero.
+				// range grows with play time, 10 per 50 seconds at most; a roll equal to duration
+				// would make the modulo by zero, so it starts over at 0.
 				range = Random.Range(0,(int)(Time.timeSinceLevelLoad/50))*10;
+				if(range == duration)
+					range = 0;
 				int t = Random.Range (0, trafficcarobj.Length);
 				Vector3 pos = new Vector3(xposition, 0.1f, PlayerControll.currentWaypoint + distance);
 				GameObject newcarObj = (GameObject)Instantiate(trafficcarobj[t],pos,Quaternion.identity);

@@ -79,6 +79,15 @@ public class LevelTests
         Run("frames 10");
         for (int i = 0; i < cars.Length; i++)
             Assert.Equal(cars[i].transform.position.x > 0 ? -8 : 8, cars[i].transform.position.z - before[i], 1);
+
+        // Past 100 s a lane of the script's default 10 can roll a range of 10; it must still spawn after that.
+        Open(1);
+        Get<SingleLineTraffic>("Bus").duration = 10;
+        int LeftLane() => Traffic().Count(car => car.transform.position.x == -3);
+        Run("frames 5600");
+        int spawned = LeftLane();
+        Run("frames 50");
+        Assert.True(LeftLane() > spawned && !gamemanager.gamefailed);
     }
 
     [Fact]

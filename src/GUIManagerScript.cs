@@ -78,10 +78,10 @@ public class GUIManagerScript : MonoBehaviour
     {
         CoinText.text = powerUpsTrigger.coinsInc.ToString();
         // Text scales with screen height. For example, 1080 × 0.035 = 37.8, which is cut to 37.
-        this.style.fontSize = (int)((float)Screen.height * 0.035f);
-        this.scoreStyle.fontSize = (int)((float)Screen.height * 0.035f);
-        this.coinStyle.fontSize = (int)((float)Screen.height * 0.035f);
-        this.distanceStyle.fontSize = (int)((float)Screen.height * 0.0375f);
+        this.style.fontSize = (int)(Screen.height * 0.035f);
+        this.scoreStyle.fontSize = (int)(Screen.height * 0.035f);
+        this.coinStyle.fontSize = (int)(Screen.height * 0.035f);
+        this.distanceStyle.fontSize = (int)(Screen.height * 0.0375f);
         if (Input.GetKeyDown(KeyCode.Escape) && !gamemanager.gamefailed)
         {
             if (!gamemanager.gamepaused)
@@ -134,7 +134,7 @@ public class GUIManagerScript : MonoBehaviour
         {
             // The buttons use screen width for both sides, so they stay square on any aspect
             // ratio.
-            if (GUI.Button(new Rect((float)Screen.width * 0.85f, (float)Screen.width * 0.2f, (float)Screen.width * 0.12f, (float)Screen.width * 0.12f), string.Empty, this.pauseBtnTex))
+            if (GUI.Button(new Rect(Screen.width * 0.85f, Screen.width * 0.2f, Screen.width * 0.12f, Screen.width * 0.12f), string.Empty, this.pauseBtnTex))
             {
                 AudioListener.volume = 0f;
                 // A time scale of zero freezes physics and every scaled-time wait until Resume
@@ -145,7 +145,7 @@ public class GUIManagerScript : MonoBehaviour
                 AdsManager.Instance.ShowInterstitail();
                 print("PauseBtn escape");
             }
-            Rect screenRect = new Rect((float)Screen.width * 0.8f, (float)Screen.height * 0.2f, (float)Screen.width * 0.2f, (float)Screen.width * 0.40f);
+            Rect screenRect = new Rect(Screen.width * 0.8f, Screen.height * 0.2f, Screen.width * 0.2f, Screen.width * 0.40f);
             GUI.BeginGroup(screenRect);
             GUI.EndGroup();
         }
@@ -153,8 +153,8 @@ public class GUIManagerScript : MonoBehaviour
         if (gamemanager.gamepaused)
         {
             AS.enabled = false;
-            GUI.DrawTexture(new Rect((float)Screen.width * 0f, (float)Screen.height * 0f, (float)Screen.width * 1f, (float)Screen.height * 1f), this.pauseBackground);
-            if (GUI.Button(new Rect((float)Screen.width * 0.14f, (float)Screen.height * 0.3f, (float)Screen.width * 0.2f, (float)Screen.width * 0.2f), string.Empty, this.resumeBtn))
+            GUI.DrawTexture(new Rect(Screen.width * 0f, Screen.height * 0f, Screen.width * 1f, Screen.height * 1f), this.pauseBackground);
+            if (GUI.Button(new Rect(Screen.width * 0.14f, Screen.height * 0.3f, Screen.width * 0.2f, Screen.width * 0.2f), string.Empty, this.resumeBtn))
             {
                 Time.timeScale = 1f;
                 AS.enabled = true;
@@ -163,7 +163,7 @@ public class GUIManagerScript : MonoBehaviour
                 AdsManager.Instance.hideBanner1();
                 AdsManagerFb.instance.HideRectangle();
             }
-            if (GUI.Button(new Rect((float)Screen.width * 0.42f, (float)Screen.height * 0.3f, (float)Screen.width * 0.2f, (float)Screen.width * 0.2f), string.Empty, this.homeBtn))
+            if (GUI.Button(new Rect(Screen.width * 0.42f, Screen.height * 0.3f, Screen.width * 0.2f, Screen.width * 0.2f), string.Empty, this.homeBtn))
             {
                 // Time.timeScale is global and carries over into the next scene, so it is set back
                 // to 1 before the scene loads.
@@ -175,7 +175,7 @@ public class GUIManagerScript : MonoBehaviour
                 AdsManager.Instance.hideBanner();
                 AdsManagerFb.instance.HideBanner();
             }
-            if (GUI.Button(new Rect((float)Screen.width * 0.67f, (float)Screen.height * 0.3f, (float)Screen.width * 0.2f, (float)Screen.width * 0.2f), string.Empty, this.restartBtn))
+            if (GUI.Button(new Rect(Screen.width * 0.67f, Screen.height * 0.3f, Screen.width * 0.2f, Screen.width * 0.2f), string.Empty, this.restartBtn))
             {
                 Time.timeScale = 1f;
                 AudioListener.volume = 1f;
@@ -203,24 +203,24 @@ public class GUIManagerScript : MonoBehaviour
             }
             // OnGUI runs after Update in the same frame, so these larger sizes replace the ones
             // Update sets while the results screen is shown.
-            this.coinStyle.fontSize = (int)((float)Screen.height * 0.045f);
-            this.distanceStyle.fontSize = (int)((float)Screen.height * 0.045f);
+            this.coinStyle.fontSize = (int)(Screen.height * 0.045f);
+            this.distanceStyle.fontSize = (int)(Screen.height * 0.045f);
             this.coinStyle.fontStyle = FontStyle.Normal;
             this.distanceStyle.fontStyle = FontStyle.Normal;
             AS.enabled = false;
-            GUI.DrawTexture(new Rect((float)Screen.width * 0f, (float)Screen.height * 0f, (float)Screen.width * 1f, (float)Screen.height * 1f), this.backGround);
-            GUI.DrawTexture(new Rect((float)Screen.width * 0.1f, (float)Screen.height * 0.37f, (float)Screen.width * 0.35f, (float)Screen.height * 0.07f), this.totalCoins);
+            GUI.DrawTexture(new Rect(Screen.width * 0f, Screen.height * 0f, Screen.width * 1f, Screen.height * 1f), this.backGround);
+            GUI.DrawTexture(new Rect(Screen.width * 0.1f, Screen.height * 0.37f, Screen.width * 0.35f, Screen.height * 0.07f), this.totalCoins);
 
             if (PlayerPrefs.GetInt("TwoWay") == 1)
             {
-                GUI.Label(new Rect((float)Screen.width * 0.23f, (float)Screen.height * 0.31f, (float)Screen.width * 0.6f, (float)Screen.height * 0.2f), " " + powerUpsTrigger.coinsInc + string.Empty, this.coinStyle);
+                GUI.Label(new Rect(Screen.width * 0.23f, Screen.height * 0.31f, Screen.width * 0.6f, Screen.height * 0.2f), " " + powerUpsTrigger.coinsInc + string.Empty, this.coinStyle);
             }
             else
             {
-                GUI.Label(new Rect((float)Screen.width * 0.23f, (float)Screen.height * 0.31f, (float)Screen.width * 0.6f, (float)Screen.height * 0.2f), " " + powerUpsTrigger.coinsInc, this.coinStyle);
+                GUI.Label(new Rect(Screen.width * 0.23f, Screen.height * 0.31f, Screen.width * 0.6f, Screen.height * 0.2f), " " + powerUpsTrigger.coinsInc, this.coinStyle);
             }
 
-            if (GUI.Button(new Rect((float)Screen.width * 0.3f, (float)Screen.height * 0.24f, (float)Screen.width * 0.2f, (float)Screen.width * 0.2f), string.Empty, this.homeBtn))
+            if (GUI.Button(new Rect(Screen.width * 0.3f, Screen.height * 0.24f, Screen.width * 0.2f, Screen.width * 0.2f), string.Empty, this.homeBtn))
             {
                 AudioListener.volume = 1f;
                 Application.LoadLevel(0);
@@ -229,7 +229,7 @@ public class GUIManagerScript : MonoBehaviour
                 AdsManager.Instance.hideBanner();
                 AdsManagerFb.instance.HideBanner();
             }
-            if (GUI.Button(new Rect((float)Screen.width * 0.58f, (float)Screen.height * 0.24f, (float)Screen.width * 0.2f, (float)Screen.width * 0.2f), string.Empty, this.restartBtn))
+            if (GUI.Button(new Rect(Screen.width * 0.58f, Screen.height * 0.24f, Screen.width * 0.2f, Screen.width * 0.2f), string.Empty, this.restartBtn))
             {
                 AudioListener.volume = 1f;
                 Application.LoadLevel(Application.loadedLevel);

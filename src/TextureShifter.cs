@@ -16,21 +16,20 @@ public class TextureShifter : MonoBehaviour {
 		materialToShift = gameObject.GetComponent<Renderer>().materials[materialIndex];
 	}
  void Update () {
-  float speed = Time.time;
-  	Vector2 spd = Vector2.zero;
-		Vector2 offset = materialToShift.mainTextureScale;
+  	Vector2 offset = Vector2.zero;
+		Vector2 scale = materialToShift.mainTextureScale;
 		if(smooth)
-  		spd = (shift * (speed / dt) );
+  		offset = (shift * (Time.time / dt) );
 		else
 		{
 			// When smooth is off the step is floored to whole units, so Frac of it is 0 for
 			// integer shift values.
-			int s = Mathf.FloorToInt((speed / dt));
-	  		spd = shift * s;
+			int s = Mathf.FloorToInt((Time.time / dt));
+	  		offset = shift * s;
 		}
 		materialToShift.mainTextureOffset = new Vector2(
-			offset.x>0 ? SBSMath.Frac(spd.x) : 0 ,
-			offset.y>0 ? SBSMath.Frac(spd.y) : 0);
+			scale.x>0 ? SBSMath.Frac(offset.x) : 0 ,
+			scale.y>0 ? SBSMath.Frac(offset.y) : 0);
   			
   }
     			

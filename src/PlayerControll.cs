@@ -13,7 +13,7 @@ public class PlayerControll : MonoBehaviour {
 	/// </summary>
 	public static float currentWaypoint;
 	private float targetx ;
-	private int i ;
+	private int pressLatch ;
 	public float speed = 2;
 	public Transform lookat;
 	public Transform[] particle;
@@ -64,22 +64,22 @@ public class PlayerControll : MonoBehaviour {
 			}else{
 				if(Input.GetMouseButton(0)){
 					
-					// i latches one lane change per press; releasing the button resets it.
-					if(Input.mousePosition.x >= Screen.width / 2 && i == 0){
+					// The latch allows one lane change per press; releasing the button resets it.
+					if(Input.mousePosition.x >= Screen.width / 2 && pressLatch == 0){
 						
 						MoveRight();
-						i = 1;
+						pressLatch = 1;
 					}
-					if(Input.mousePosition.x < Screen.width / 2 && i == 0){
+					if(Input.mousePosition.x < Screen.width / 2 && pressLatch == 0){
 						
 						MoveLeft();
-						i=1;
+						pressLatch=1;
 					}
 					
 				}
 				if(Input.GetMouseButtonUp(0)){
 					
-					i=0;	
+					pressLatch=0;	
 				}	
 			}
 			

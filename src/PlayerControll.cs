@@ -131,7 +131,7 @@ public class PlayerControll : MonoBehaviour {
 			break;
 		}
 		}
-		left = true;;
+		left = true;
 		time = (Time.timeSinceLevelLoad) + 0.05f;
 	}
 	public void MoveRight(){

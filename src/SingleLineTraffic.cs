@@ -6,7 +6,7 @@ using UnityEngine;
 public class SingleLineTraffic : MonoBehaviour {
 	public GameObject[] trafficcarobj;
 	public float speed;
-	private float zpoistion;
+	private float zposition;
 	public enum Line{
 		Leftline , Centerline ,Rightline, RightMostLine
 		}
@@ -44,10 +44,10 @@ public class SingleLineTraffic : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if(!gamemanager.gamefailed && !gamemanager.gamefinished  && !gamemanager.gamepaused){			
-			zpoistion = transform.position.z;
+			zposition = transform.position.z;
 			// Spawns when z falls within 3 units of a multiple of the period; cangenerate prevents
 			// repeats until z moves past that window.
-			if(zpoistion%(duration - range) < 3 && cangenerate){
+			if(zposition%(duration - range) < 3 && cangenerate){
 				cangenerate = false;
 				// range grows with play time, 10 per 50 seconds at most; a roll equal to duration
 				// would make the modulo by zero, so it starts over at 0.
@@ -66,7 +66,7 @@ public class SingleLineTraffic : MonoBehaviour {
 				}
 				newcarObj.GetComponent<AlwaysForward>().Speed = speed;
 			}
-			if(zpoistion%(duration - range) > 3){
+			if(zposition%(duration - range) > 3){
 				cangenerate = true;
 			}	
 		}

@@ -35,7 +35,7 @@ public class InstantiatePowerUps : MonoBehaviour {
 		bonusTimeTime = Time.timeSinceLevelLoad + bonusTimeDuration;
 		// Lane count is read later by the coroutine, so until then noOfLanes stays 0 and lane
 		// choice uses the two-lane rule.
-		StartCoroutine (waitTwoSce());	
+		StartCoroutine (waitTwoSec());	
 	}
 	
 	// Update is called once per frame
@@ -44,7 +44,7 @@ public class InstantiatePowerUps : MonoBehaviour {
 			if(magnetTime < Time.timeSinceLevelLoad){
 				// Spawn distance ahead of the player: 1000 to 1999 units, since the int
 				// Random.Range excludes its upper bound.
-				int uper = Random.Range(1000,2000);
+				int distanceAhead = Random.Range(1000,2000);
 				float x = 0.0f;
 				switch (noOfLanes) {
 				case 0:
@@ -66,7 +66,7 @@ public class InstantiatePowerUps : MonoBehaviour {
 					break;	
 				}
 				}
-				Vector3 pos = new Vector3(x, 1,PlayerControll.currentWaypoint +uper );
+				Vector3 pos = new Vector3(x, 1,PlayerControll.currentWaypoint +distanceAhead );
 				magnetTime = Time.timeSinceLevelLoad + magnetDutation;
 				// The magnet alone is tilted 90 degrees about x; the other pickups use no
 				// rotation.
@@ -74,7 +74,7 @@ public class InstantiatePowerUps : MonoBehaviour {
 				newMagnet.GetComponent<powerUpsScript>().enabled = true;		
 			}
 			if(shieldTime < Time.timeSinceLevelLoad){
-				int uper = Random.Range(1000,2000);
+				int distanceAhead = Random.Range(1000,2000);
 				float x = 0.0f;
 				switch (noOfLanes) {
 				case 0:
@@ -93,13 +93,13 @@ public class InstantiatePowerUps : MonoBehaviour {
 					break;	
 				}
 				}
-				Vector3 pos = new Vector3(x, 1,PlayerControll.currentWaypoint +uper );
+				Vector3 pos = new Vector3(x, 1,PlayerControll.currentWaypoint +distanceAhead );
 				shieldTime = Time.timeSinceLevelLoad + shieldDutation;
 				Transform newShield = Instantiate(shield,pos,Quaternion.identity) as Transform;
 				newShield.GetComponent<powerUpsScript>().enabled = true;
 			}
 			if(turboTime < Time.timeSinceLevelLoad){
-				int uper = Random.Range(1000,2000);
+				int distanceAhead = Random.Range(1000,2000);
 				float x = 0.0f;
 				switch (noOfLanes) {
 				case 0:
@@ -118,13 +118,13 @@ public class InstantiatePowerUps : MonoBehaviour {
 					break;	
 				}
 				}
-				Vector3 pos = new Vector3(x, 1,PlayerControll.currentWaypoint +uper );
+				Vector3 pos = new Vector3(x, 1,PlayerControll.currentWaypoint +distanceAhead );
 				turboTime = Time.timeSinceLevelLoad + turboDutation;
 				Transform newturbo = Instantiate(turbo,pos,Quaternion.identity) as Transform;
 				newturbo.GetComponent<powerUpsScript>().enabled = true;
 			}
 			if(coinsTime < Time.timeSinceLevelLoad){
-				int uper = Random.Range(1000,2000);
+				int distanceAhead = Random.Range(1000,2000);
 				float x = 0.0f;
 				switch (noOfLanes) {
 				case 0:
@@ -143,7 +143,7 @@ public class InstantiatePowerUps : MonoBehaviour {
 					break;	
 				}
 				}
-				Vector3 pos = new Vector3(x, 1,PlayerControll.currentWaypoint +uper );
+				Vector3 pos = new Vector3(x, 1,PlayerControll.currentWaypoint +distanceAhead );
 				coinsTime = Time.timeSinceLevelLoad + coinsDutation;
 				// Range(0,6) gives 0 to 5; values 0 to 3 pick coins[0] and 4 to 5 pick coins[1], a
 				// 4 in 6 against 2 in 6 split.
@@ -159,7 +159,7 @@ public class InstantiatePowerUps : MonoBehaviour {
 				newCoins.GetComponent<powerUpsScript>().enabled = true;
 			}
 			if(truckTime < Time.timeSinceLevelLoad){
-				int uper = Random.Range(1000,2000);
+				int distanceAhead = Random.Range(1000,2000);
 				float x = 0.0f;
 				switch (noOfLanes) {
 				case 0:
@@ -179,7 +179,7 @@ public class InstantiatePowerUps : MonoBehaviour {
 				}
 				}
 				
-				Vector3 pos = new Vector3(x, 1,PlayerControll.currentWaypoint+uper );
+				Vector3 pos = new Vector3(x, 1,PlayerControll.currentWaypoint+distanceAhead );
 				// This pushes the turbo timer back as well, so each truck spawn also delays the
 				// next turbo.
 				turboTime = Time.timeSinceLevelLoad + turboDutation;
@@ -191,7 +191,7 @@ public class InstantiatePowerUps : MonoBehaviour {
 			}
 			// Bonus-time pickups appear only when the chosen mode stored TimeBeat as 1.
 			if(bonusTimeTime < Time.timeSinceLevelLoad && PlayerPrefs.GetInt("TimeBeat") == 1){
-				int uper = Random.Range(1000,2000);
+				int distanceAhead = Random.Range(1000,2000);
 				float x = 0.0f;
 				switch (noOfLanes) {
 				case 0:
@@ -210,7 +210,7 @@ public class InstantiatePowerUps : MonoBehaviour {
 					break;	
 				}
 				}
-				Vector3 pos = new Vector3(x, 1,PlayerControll.currentWaypoint +uper );
+				Vector3 pos = new Vector3(x, 1,PlayerControll.currentWaypoint +distanceAhead );
 				bonusTimeTime = Time.timeSinceLevelLoad + bonusTimeDuration;
 				Transform newcarObj = Instantiate(bonusTime,pos,Quaternion.identity) as Transform;
 			}
@@ -219,9 +219,9 @@ public class InstantiatePowerUps : MonoBehaviour {
 	/// <summary>
 	/// Waits two seconds before reading the lane count from PlayerControll on the same object.
 	/// </summary>
-	IEnumerator waitTwoSce(){
+	IEnumerator waitTwoSec(){
 		yield return new WaitForSeconds(2);
 		noOfLanes = (int)transform.GetComponent<PlayerControll>().noOfLanes;
-		StopCoroutine(waitTwoSce());
+		StopCoroutine(waitTwoSec());
 	}
 }

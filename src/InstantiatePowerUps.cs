@@ -212,7 +212,7 @@ public class InstantiatePowerUps : MonoBehaviour {
 				}
 				Vector3 pos = new Vector3(x, 1,PlayerControll.currentWaypoint +distanceAhead );
 				bonusTimeTime = Time.timeSinceLevelLoad + bonusTimeDuration;
-				Transform newcarObj = Instantiate(bonusTime,pos,Quaternion.identity) as Transform;
+				Instantiate(bonusTime,pos,Quaternion.identity);
 			}
 		}
 	}

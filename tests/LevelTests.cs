@@ -7,7 +7,7 @@ using static Game;
 public class LevelTests
 {
     [Fact]
-    public void L1_LanesTrafficDirectionsAndRoadTexturesFollowTheChosenMap()
+    public void LanesTrafficDirectionsAndRoadTexturesFollowTheChosenMap()
     {
         bool[][] oneWay = { new bool[2], new bool[3], new bool[4] };
         bool[][] twoWay = { new[] { false, true }, new[] { false, false, true }, new[] { false, false, true, true } };
@@ -24,7 +24,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void L2_TheBusDrivesOnTheCameraFollowsAndTheRoadIsRecycled()
+    public void TheBusDrivesOnTheCameraFollowsAndTheRoadIsRecycled()
     {
         Open(1);
         Transform bus = Find("Bus").transform;
@@ -45,7 +45,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void L3_LanesChangeOneAPressByTapOrBySwipe()
+    public void LanesChangeOneAPressByTapOrBySwipe()
     {
         Open(1, ("NoOfLanes", 2));
         Transform bus = Find("Bus").transform;
@@ -67,7 +67,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void L4_TrafficSpawnsAheadInEachLaneAndReverseLanesComeTowardTheBus()
+    public void TrafficSpawnsAheadInEachLaneAndReverseLanesComeTowardTheBus()
     {
         Open(1, ("NoOfLanes", 2), ("TwoWay", 1));
         float[] lanes = { -5.5f, -2, 2, 5.5f };
@@ -91,7 +91,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void L5_PickupsSpawnOnTheirTimersAndBonusTimeOnlyInTimeBeat()
+    public void PickupsSpawnOnTheirTimersAndBonusTimeOnlyInTimeBeat()
     {
         string[] pickups = { "Magnet", "Turbo", "Shield", "Truck", "BonusTime" };
         Open(1, ("TimeBeat", 1));
@@ -109,7 +109,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void L6_ACoinPickupRaisesTheHudCoins()
+    public void ACoinPickupRaisesTheHudCoins()
     {
         Open(1);
         Transform bus = Find("Bus").transform;
@@ -125,7 +125,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void L7_AHitWithTrafficStopsTheBusAndTheResultsAddTheCoinsOnce()
+    public void AHitWithTrafficStopsTheBusAndTheResultsAddTheCoinsOnce()
     {
         Open(1, ("NoOfLanes", 1), ("TotalCoins", 100));
         powerUpsTrigger.coinsInc = 3;
@@ -149,7 +149,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void L8_PauseResumeHomeAndRestart()
+    public void PauseResumeHomeAndRestart()
     {
         Open(1);
         AudioSource engine = Get<AudioSource>("Bus");
@@ -177,7 +177,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void L9_TheHornPlaysOncePerEightAndAHalfSeconds()
+    public void TheHornPlaysOncePerEightAndAHalfSeconds()
     {
         Open(1);
         AudioSource horn = Get<AudioSource>("BusHorn");
@@ -191,7 +191,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void Player_ShowsTheLevelAfterTheReadmeExample()
+    public void ThePlayerShowsTheLevelAfterTheReadmeExample()
     {
         Open(0);
         string shown = Output("click 300 340", "press Canvas ShowRoomNext", "press Canvas playScene2", "press Canvas TwoWay",

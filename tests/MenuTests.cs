@@ -7,7 +7,7 @@ using static Game;
 public class MenuTests
 {
     [Fact]
-    public void M1_MenuOpensWithPanelsHiddenSoundRestoredAndCoinsShown()
+    public void MenuOpensWithPanelsHiddenSoundRestoredAndCoinsShown()
     {
         Open(0, ("soundOff", 1), ("TotalCoins", 1234));
         string[] hidden = { "scrollViewMaps", "BusShowRoom", "ExitPanel", "HelpPanel", "SongsPanel", "PakSongs", "scrollViewCars",
@@ -22,7 +22,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M2_SoundTogglesFromTheGuiButtonAndTheMenuButtons()
+    public void SoundTogglesFromTheGuiButtonAndTheMenuButtons()
     {
         Open(0);
         Run("click 1100 120");
@@ -37,7 +37,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M3_PlayLeadsToTheBusShowroomThenTheMapsAndBack()
+    public void PlayLeadsToTheBusShowroomThenTheMapsAndBack()
     {
         Open(0);
         Run("click 300 340", "frames 1");
@@ -52,7 +52,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M4_MapChoiceStoresTheLanesAndOpensTheModes()
+    public void MapChoiceStoresTheLanesAndOpensTheModes()
     {
         Open(0);
         foreach ((string map, int lanes) in new[] { ("playScene1", 2), ("playScene2", 1), ("playScene3", 0) })
@@ -65,7 +65,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M5_ModeChoiceStoresTheModeAndLoadsItsLevel()
+    public void ModeChoiceStoresTheModeAndLoadsItsLevel()
     {
         var modes = new[] { ("Canvas", "OneWay", 1, 0), ("Canvas", "TwoWay", 1, 1), ("Canvas", "Azadi", 2, 1), ("Canvas", "Sindh", 2, 1),
             ("Canvas", "KPK", 3, 1), ("Canvas", "Balochistan", 4, 1), ("MenuController", "punjab", 1, 1), ("MenuController", "iPunjab", 2, 1) };
@@ -83,7 +83,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M6_CarShowroomShowsTheBuyButtonOfALockedCarAndPlaysAnOwnedOne()
+    public void CarShowroomShowsTheBuyButtonOfALockedCarAndPlaysAnOwnedOne()
     {
         Open(0);
         Run("press scrollViewCars SetActive true", "press pannelButton SetActive true", "press ShowRoom SetActive true", "page 2", "frames 20");
@@ -111,7 +111,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M7_CarsAreBoughtWithCoinsOrDiamondsAndRefusedWhenShort()
+    public void CarsAreBoughtWithCoinsOrDiamondsAndRefusedWhenShort()
     {
         Open(0, ("TotalCoins", 25000), ("ExperirnceLevel", 9), ("TotalDaimonds", 100));
         Run("press Canvas UnclockCar1Coins", "press Canvas UnclockCar2Coins");
@@ -128,7 +128,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M8_MapsUnlockWithCoinsAndLevelAndTheirLockHides()
+    public void MapsUnlockWithCoinsAndLevelAndTheirLockHides()
     {
         Open(0, ("TotalCoins", 400000), ("ExperirnceLevel", 20));
         Run("press Canvas ShowRoomNext");
@@ -146,7 +146,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M9_CanvasHelpExitAndSongsPanels()
+    public void CanvasHelpExitAndSongsPanels()
     {
         Open(0);
         Run("click 300 400", "frames 1");
@@ -168,7 +168,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M9_MenuControllerPanelsAndEscape()
+    public void MenuControllerPanelsAndEscape()
     {
         Open(0);
         (string button, string shown)[] steps = { ("startbtn", "showroom"), ("busNext", "modes"), ("modeBCK", "showroom"),
@@ -186,7 +186,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M10_StoreLinksOpenTheirUrls()
+    public void StoreLinksOpenTheirUrls()
     {
         Open(0);
         string[] links = { "btnCycle", "btnChicken", "btnArcherShooter", "btnArmySoldier", "btnAnimalHunter", "btnMonsterAttack" };
@@ -198,7 +198,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M11_QuitAndPauseScheduleTheReminder()
+    public void QuitAndPauseScheduleTheReminder()
     {
         foreach (int level in new[] { 0, 1 })
         {
